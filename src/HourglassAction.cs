@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class HourglassAction : ActionBase
+{
+    protected override void Start()
+    {
+        base.Start();
+    }
+
+    public override void LoadAction()
+    {
+        base.LoadAction();
+    }
+
+    /// <summary>
+    /// Destroys this component on unload, so a reload needs a fresh AddComponent.
+    /// </summary>
+    public override void UnloadAction()
+    {
+        base.UnloadAction();
+
+        Destroy(this);
+    }
+}
