@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Player : MonoBehaviour
+{
+    public static Player instance;
+
+    void Awake()
+    {
+        instance = this;
+    }
+}
