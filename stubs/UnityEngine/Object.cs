@@ -3,12 +3,13 @@
 // scripts call, with the lifecycle they rely on (see Engine.cs).
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
     public class Object
     {
-        public string name;
+        public string name { get; set; }
 
         /// <summary>
         /// Removes a component from its GameObject, calling OnDisable first if it was enabled.
@@ -98,11 +99,16 @@ namespace UnityEngine
             }
             return default(T);
         }
+
+        public T[] GetComponents<T>()
+        {
+            return components.OfType<T>().ToArray();
+        }
     }
 
     public class Component : Object
     {
-        public GameObject gameObject;
+        public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
 
         public T GetComponent<T>()
