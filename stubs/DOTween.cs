@@ -12,11 +12,10 @@ namespace DG.Tweening
         public static void DOLocalMoveZ(this Transform target, float endValue, float duration)
         {
             float startValue = target.localPosition.z;
-            float elapsed = 0;
+            double end = Engine.now + duration;
             Engine.tweens.Add(() =>
             {
-                elapsed += Time.deltaTime;
-                float part = System.Math.Min(elapsed / duration, 1);
+                float part = Engine.Reached(end) ? 1 : 1 - (float)((end - Engine.now) / duration);
                 target.localPosition.z = startValue + (endValue - startValue) * part;
                 return part < 1;
             });

@@ -80,7 +80,7 @@ namespace UnityEngine
             Resume(false);
             foreach (Repeat repeat in invokes.ToArray())
             {
-                if (invokes.Contains(repeat) && repeat.owner.gameObject.activeSelf && now >= repeat.next - 0.0001)
+                if (invokes.Contains(repeat) && repeat.owner.gameObject.activeSelf && Reached(repeat.next))
                 {
                     repeat.next += repeat.rate;
                     Send(repeat.owner, repeat.methodName);
@@ -89,6 +89,14 @@ namespace UnityEngine
             tweens.RemoveAll(tween => !tween());
             SendAll("LateUpdate");
             Resume(true);
+        }
+
+        /// <summary>
+        /// Whether game time has come to that time, give or take the rounding of the frames.
+        /// </summary>
+        internal static bool Reached(double time)
+        {
+            return now >= time - 0.0001;
         }
 
         static List<Behaviour> Live()
@@ -178,7 +186,7 @@ namespace UnityEngine
             foreach (Coroutine coroutine in coroutines.ToArray())
             {
                 if (coroutine.stopped || (coroutine.wait is WaitForEndOfFrame) != endOfFrame) continue;
-                if (coroutine.wait is WaitForSeconds ? now < coroutine.resumeAt - 0.0001 : coroutine.frame == frame && !endOfFrame) continue;
+                if (coroutine.wait is WaitForSeconds ? !Reached(coroutine.resumeAt) : coroutine.frame == frame && !endOfFrame) continue;
                 try
                 {
                     Step(coroutine);
