@@ -38,7 +38,7 @@ public class RuleTests : SceneTest
     [Theory]
     [InlineData(false, 4, 7)]
     [InlineData(true, 6, 9)]
-    public void MissilesComeEveryFourToSevenSecondsOrTwoLaterWithJammer(bool jammer, float earliest, float latest)
+    public void MissilesComeEveryFourToSevenSecondsOrTwoLaterWithJammer(bool jammer, int shortest, int longest)
     {
         Backend.instance.CompletedTutorial();
         if (jammer)
@@ -46,10 +46,17 @@ public class RuleTests : SceneTest
             Find<JammerUpgrade>("JammerUpgrade").EquipUpgrade();
         }
         GameStateManager.instance.StartGame();
-        Engine.Run(earliest - 0.1f);
-        Assert.Equal(0, Count("SpawnManager::SpawnItem"));
-        Engine.Run(latest - earliest + 0.2f);
-        Assert.Equal(1, Count("SpawnManager::SpawnItem"));
+        int missiles = 0;
+        int lastSecond = 0;
+        for (int second = 1; second <= 60; second++)
+        {
+            Engine.Run(1);
+            if (Count("SpawnManager::SpawnItem") == missiles) continue;
+            Assert.InRange(second - lastSecond, shortest, longest);
+            lastSecond = second;
+            missiles++;
+        }
+        Assert.InRange(missiles, 60 / longest - 1, 60 / shortest);
     }
 
     [Fact]
