@@ -54,6 +54,7 @@ public static class Program
         }
 
         string member = nameAndMember[1];
+        string[] args = words.Skip(1).ToArray();
         foreach (Component component in go.GetComponents<Component>())
         {
             if (line.Contains('='))
@@ -64,7 +65,6 @@ public static class Program
                 return;
             }
 
-            string[] args = words.Skip(1).ToArray();
             foreach (MethodInfo method in component.GetType().GetMethods())
             {
                 ParameterInfo[] parameters = method.GetParameters();
