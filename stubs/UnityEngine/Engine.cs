@@ -161,8 +161,8 @@ namespace UnityEngine
             foreach (Coroutine coroutine in coroutines.FindAll(match))
             {
                 coroutine.stopped = true;
+                coroutines.Remove(coroutine);
             }
-            coroutines.RemoveAll(match);
         }
 
         static void Step(Coroutine coroutine)
