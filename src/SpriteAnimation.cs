@@ -22,7 +22,7 @@ public class SpriteAnimation : MonoBehaviour
     void Start()
     {
         if (myRenderType == RenderType.Sprite) {
-            spriteRenderer = GetComponent<Renderer>() as SpriteRenderer;
+            spriteRenderer = GetComponent<SpriteRenderer>();
         } else {
             imageRenderer = gameObject.GetComponent<Image>();
         }
