@@ -90,7 +90,7 @@ public class ShopHandler : MonoBehaviour {
          dronesDataList[i].unlocked = true;
        } else {
         if ( PlayerPrefs.HasKey(dronesDataList[i].droneType.ToString()) ) {
-  	 			dronesDataList[i].unlocked = (PlayerPrefs.GetInt(dronesDataList[i].droneType.ToString()) == 1) ? true : false;
+  	 			dronesDataList[i].unlocked = PlayerPrefs.GetInt(dronesDataList[i].droneType.ToString()) == 1;
   	 		} else {
   	 			dronesDataList[i].unlocked = false;
   	 		}
