@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The rules the jobs rest on, where they can break.
+/// The rules the game rests on, where they can break.
 /// </summary>
 public class RuleTests : SceneTest
 {

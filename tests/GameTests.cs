@@ -6,9 +6,9 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// One test for each job of the start, through the host's scene and the engine's frames.
+/// One test for each thing the game does, through the host's scene and the engine's frames.
 /// </summary>
-public class JobTests : SceneTest
+public class GameTests : SceneTest
 {
     static readonly string[] pages = { "TutorialPage0", "TutorialPage1", "TutorialPage2" };
 
