@@ -1,5 +1,5 @@
 // Stand-in for the game engine's built-in components and assets: Camera (a plain top-down
-// projection), Rigidbody (moved by the fixed step), Renderer, SpriteRenderer, Sprite, AudioSource
+// projection), Rigidbody (moved by the fixed step), SpriteRenderer, Sprite, AudioSource
 // and AudioClip (the sound device's stand-in writes the clip's name to the log), and the
 // attributes the scripts carry.
 using System;
@@ -72,11 +72,7 @@ namespace UnityEngine
         }
     }
 
-    public class Renderer : Component
-    {
-    }
-
-    public class SpriteRenderer : Renderer
+    public class SpriteRenderer : Component
     {
         public Sprite sprite;
     }
